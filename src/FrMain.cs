@@ -529,7 +529,7 @@ namespace cyrilio
 			this.btSplit.Name = "btSplit";
 			this.btSplit.Size = new System.Drawing.Size(110, 30);
 			this.btSplit.TabIndex = 3;
-			this.btSplit.Text = "Split Screen";
+			this.btSplit.Text = "Four screen";
 			this.btSplit.Click += new System.EventHandler(this.btSplit_Click);
 			// 
 			// panel_Info
@@ -1347,49 +1347,49 @@ namespace cyrilio
 					picpre0.Image = VC.getCaptureImage();
 					chkPre0.Enabled = true;
 					chkPre0.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_0.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_0.jpg");
 				}
 				else if (picpre1.Image == null)
 				{
 					picpre1.Image = VC.getCaptureImage();
 					chkPre1.Enabled = true;
 					chkPre1.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_1.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_1.jpg");
 				}
 				else if (picpre2.Image == null)
 				{
 					picpre2.Image = VC.getCaptureImage();
 					chkPre2.Enabled = true;
 					chkPre2.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_2.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_2.jpg");
 				}
 				else if (picpre3.Image == null)
 				{
 					picpre3.Image = VC.getCaptureImage();
 					chkPre3.Enabled = true;
 					chkPre3.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_3.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_3.jpg");
 				}
 				else if (picpre4.Image == null)
 				{
 					picpre4.Image = VC.getCaptureImage();
 					chkPre4.Enabled = true;
 					chkPre4.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_4.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_4.jpg");
 				}
 				else if (picpre5.Image == null)
 				{
 					picpre5.Image = VC.getCaptureImage();
 					chkPre5.Enabled = true;
 					chkPre5.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_5.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_5.jpg");
 				}
 				else if (picpre6.Image == null)
 				{
 					picpre6.Image = VC.getCaptureImage();
 					chkPre6.Enabled = true;
 					chkPre6.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_6.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_6.jpg");
 
 				}
 				else if (picpre7.Image == null)
@@ -1397,9 +1397,9 @@ namespace cyrilio
 					picpre7.Image = VC.getCaptureImage();
 					chkPre7.Enabled = true;
 					chkPre7.Checked = true;
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_7.jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_7.jpg");
 				}
-				else if (File.Exists(strImagePath + "\\" + txtRecordNo.Text + "_" + picNum.ToString() + ".jpg"))
+				else if (File.Exists(strImagePath + "/" + txtRecordNo.Text + "_" + picNum.ToString() + ".jpg"))
 				{
 					picNum++;
 					continue;
@@ -1436,7 +1436,7 @@ namespace cyrilio
 					chk[picNum].Checked = true;
 					// Each capture is written to disk as "<RecordNo>_<slot>.jpg" in the image
 					// folder. The search menu reloads photos by this same naming.
-					VC.SaveToDIB(strImagePath + "\\" + txtRecordNo.Text + "_" + picNum.ToString() + ".jpg");
+					VC.SaveToDIB(strImagePath + "/" + txtRecordNo.Text + "_" + picNum.ToString() + ".jpg");
 					panel_preview.Controls.Add(chk[picNum]);
 					chk[picNum].Show();
 					picNum++;
@@ -1464,7 +1464,7 @@ namespace cyrilio
 
 			// An empty setting falls back to a temp folder beside the executable.
 			if (strImagePath == "") 
-				strImagePath = Application.StartupPath + "\\temp";
+				strImagePath = Application.StartupPath + "/temp";
 			if (!Directory.Exists(strImagePath))
 			{
 				try
@@ -1476,8 +1476,8 @@ namespace cyrilio
 				catch
 				{
 
-					MessageBox.Show("Can't find the path：" + strImagePath + "。Please check the path。System will use the default path：" + Application.StartupPath + "\\temp");
-					strImagePath = Application.StartupPath + "\\temp";
+					MessageBox.Show("Can't find the path：" + strImagePath + "。Please check the path。System will use the default path：" + Application.StartupPath + "/temp");
+					strImagePath = Application.StartupPath + "/temp";
 				}
 			}
 
@@ -1487,10 +1487,8 @@ namespace cyrilio
 		{
 			DateTime dt = new DateTime();
 			dt = System.DateTime.Now;
-			// Parts are joined without zero padding. For example, month 1, day 5, hour 9, minute 7
-			// and second 3 append "15973" after the year. This means different times can produce
-			// the same text.
-			string strRecordNo = dt.Year.ToString() + dt.Month.ToString() + "" + dt.Day.ToString() + dt.Hour.ToString() + dt.Minute.ToString() + dt.Second.ToString();
+			// Each part is zero padded, so different times give different numbers.
+			string strRecordNo = dt.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
 			return strRecordNo;
 		}
 
@@ -1524,7 +1522,7 @@ namespace cyrilio
 						chkPre0.Checked = true;
 						// The loaded file is copied into the image folder under this slot's name,
 						// so searching again finds it.
-						picpre0.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_0.jpg");
+						picpre0.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_0.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1560,7 +1558,7 @@ namespace cyrilio
 						picpre1.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre1.Enabled = true;
 						chkPre1.Checked = true;
-						picpre1.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_1.jpg");
+						picpre1.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_1.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1594,7 +1592,7 @@ namespace cyrilio
 						picpre2.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre2.Enabled = true;
 						chkPre2.Checked = true;
-						picpre2.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_2.jpg");
+						picpre2.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_2.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1628,7 +1626,7 @@ namespace cyrilio
 						picpre3.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre3.Enabled = true;
 						chkPre3.Checked = true;
-						picpre3.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_3.jpg");
+						picpre3.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_3.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1662,7 +1660,7 @@ namespace cyrilio
 						picpre4.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre4.Enabled = true;
 						chkPre4.Checked = true;
-						picpre4.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_4.jpg");
+						picpre4.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_4.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1696,7 +1694,7 @@ namespace cyrilio
 						picpre5.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre5.Enabled = true;
 						chkPre5.Checked = true;
-						picpre5.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_5.jpg");
+						picpre5.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_5.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1730,7 +1728,7 @@ namespace cyrilio
 						picpre6.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre6.Enabled = true;
 						chkPre6.Checked = true;
-						picpre6.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_6.jpg");
+						picpre6.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_6.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1764,7 +1762,7 @@ namespace cyrilio
 						picpre7.Image = System.Drawing.Image.FromFile(sfileName);
 						chkPre7.Enabled = true;
 						chkPre7.Checked = true;
-						picpre7.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_7.jpg");
+						picpre7.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_7.jpg");
 					}
 					fd.Dispose();
 				}
@@ -1878,7 +1876,7 @@ namespace cyrilio
 
 		private void OpenDB(string SQLstr)
 		{
-			string dbstr = System.Windows.Forms.Application.StartupPath + @"\data\cyrilio.mdb";
+			string dbstr = System.Windows.Forms.Application.StartupPath + @"/data/cyrilio.mdb";
 			// The default workspace of the engine is used for every open.
 			PatientWs = de.Workspaces[0];
 			PatientDB = PatientWs.OpenDatabase(dbstr, false, false, ";pwd=DB_PASSWORD");
@@ -1977,51 +1975,51 @@ namespace cyrilio
 				rtxtRx.Text = f1.dataGridView1.SelectedRows[0].Cells[18].Value.ToString();
 				// Photos are found only by file name in the current image folder. Files saved
 				// under another folder do not appear.
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_0.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_0.jpg"))
 				{
-					picpre0.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_0.jpg");
+					picpre0.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_0.jpg");
 					chkPre0.Checked = true;
 					chkPre0.Enabled = true;
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_1.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_1.jpg"))
 				{
-					picpre1.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_1.jpg");
+					picpre1.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_1.jpg");
 					chkPre1.Checked = true;
 					chkPre1.Enabled = true; 
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_2.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_2.jpg"))
 				{
-					picpre2.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_2.jpg");
+					picpre2.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_2.jpg");
 					chkPre2.Checked = true;
 					chkPre2.Enabled = true; 
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_3.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_3.jpg"))
 				{
-					picpre3.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_3.jpg");
+					picpre3.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_3.jpg");
 					chkPre3.Checked = true;
 					chkPre3.Enabled = true; 
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_4.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_4.jpg"))
 				{
-					picpre4.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_4.jpg");
+					picpre4.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_4.jpg");
 					chkPre4.Checked = true;
 					chkPre4.Enabled = true; 
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_5.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_5.jpg"))
 				{
-					picpre5.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_5.jpg");
+					picpre5.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_5.jpg");
 					chkPre5.Checked = true;
 					chkPre5.Enabled = true; 
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_6.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_6.jpg"))
 				{
-					picpre6.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_6.jpg");
+					picpre6.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_6.jpg");
 					chkPre6.Checked = true;
 					chkPre6.Enabled = true; 
 				}
-				if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_7.jpg"))
+				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_7.jpg"))
 				{
-					picpre7.Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_7.jpg");
+					picpre7.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_7.jpg");
 					chkPre7.Checked = true;
 					chkPre7.Enabled = true; 
 				}
@@ -2031,7 +2029,7 @@ namespace cyrilio
 				int i = 8;
 				while (true)
 				{
-					if (File.Exists(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_" + i.ToString() + ".jpg"))
+					if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_" + i.ToString() + ".jpg"))
 					{
 						pic[i] = new PictureBox();
 						pic[i].Name = i.ToString();
@@ -2045,7 +2043,7 @@ namespace cyrilio
 						pic[i].SizeMode = PictureBoxSizeMode.StretchImage;
 						panel_preview.Controls.Add(pic[i]);
 						pic[i].Size = new System.Drawing.Size(80, 60);
-						pic[i].Image = System.Drawing.Image.FromFile(strImagePath + "\\" + txtRecordNo.Text.Trim() + "_" + i.ToString() + ".jpg");
+						pic[i].Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_" + i.ToString() + ".jpg");
 						pic[i].MouseClick += new System.Windows.Forms.MouseEventHandler(this.pic_MouseClick);
 						pic[i].Show();
 						chk[i] = new CheckBox();
@@ -2546,7 +2544,7 @@ namespace cyrilio
 					{
 						string sfileName = fd.FileName;
 						pb.Image = System.Drawing.Image.FromFile(sfileName);
-						pb.Image.Save(strImagePath + "\\" + txtRecordNo.Text + "_" + pb.Name + ".jpg");
+						pb.Image.Save(strImagePath + "/" + txtRecordNo.Text + "_" + pb.Name + ".jpg");
 					}
 					fd.Dispose();
 				}
