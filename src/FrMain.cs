@@ -1973,6 +1973,8 @@ namespace cyrilio
 				rtxtStatement.Text = f1.dataGridView1.SelectedRows[0].Cells[16].Value.ToString();
 				rtxtDiagnoses.Text = f1.dataGridView1.SelectedRows[0].Cells[17].Value.ToString();
 				rtxtRx.Text = f1.dataGridView1.SelectedRows[0].Cells[18].Value.ToString();
+				// The previous record's photos are cleared first, so none of them stays on this one.
+				ClearPictureBox();
 				// Photos are found only by file name in the current image folder. Files saved
 				// under another folder do not appear.
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_0.jpg"))
@@ -2251,9 +2253,9 @@ namespace cyrilio
 				// 120 units are kept free at the bottom of the page for the signature line, which
 				// is drawn at PageBounds.Height - 50.
 				heighToBot = e.PageBounds.Height - 120 - yPosition;
-				// Whole rows of 144-unit-high images that fit in the space left. For example, 180
-				// units left gives 180/144 = 1 row.
-				rowsOfImgCanPrint = (int)heighToBot / imgHeight;
+				// Whole rows of 144-unit-high images that fit in the space left, at most the three
+				// rows that this page draws. For example, 180 units left gives 180/144 = 1 row.
+				rowsOfImgCanPrint = Math.Min(Math.Max((int)heighToBot / imgHeight, 0), 3);
 				// Photos are laid out three per row, so this rounds up. For example, j = 7 gives
 				// 7/3 = 2.33, which becomes 3 rows.
 				rowsOfImg = (int)Math.Ceiling((double)(j / 3f));
@@ -2301,11 +2303,10 @@ namespace cyrilio
 				// Reset first, so the next print or preview job starts again on the first-page
 				// layout.
 				page = 1;
-				// Rows still left after the three rows that fit on the first page.
-				int remainRow = rowsOfImg - 3;
-				// The first page can hold at most nine photos (iList[0..8]), so the second page
-				// continues from index 9.
-				int start = 9;
+				// Rows still left after the rows that the first page drew.
+				int remainRow = rowsOfImg - rowsOfImgCanPrint;
+				// The second page continues from the first photo that the first page did not draw.
+				int start = rowsOfImgCanPrint * 3;
 				yPosition = e.PageBounds.Top + 50;
 				for (int i = 0; i < remainRow; i++)
 				{
@@ -2582,14 +2583,18 @@ namespace cyrilio
 			chkPre5.Enabled = false;
 			chkPre6.Enabled = false;
 			chkPre7.Enabled = false;
-			// Disposing the extra boxes also removes them from panel_preview.
+			// Disposing the extra boxes also removes them from panel_preview. They are forgotten,
+			// so the next record's extra photos start again at 8.
 			for (int i = 7; i < pic.Length; i++)
 			{
 				if (pic[i] == null)
 					continue;
 				pic[i].Dispose();
 				chk[i].Dispose();
+				pic[i] = null;
+				chk[i] = null;
 			}
+			picNum = 8;
 
 		}
 

@@ -63,7 +63,7 @@ namespace cyrilio.Tests
 			Ui.Get<CheckBox>(f, "chkManual").Checked = true;
 			Assert.False(txtRecordNo.ReadOnly);
 			txtRecordNo.Text = used;
-			var seen = Ui.Answer(() => typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(txtRecordNo, new object[] { EventArgs.Empty }));
+			var seen = Ui.Answer(() => Ui.Raise(txtRecordNo, "OnLeave", EventArgs.Empty));
 			Assert.Equal(new[] { "The Record No already exist!" }, seen);
 			Assert.Equal("", txtRecordNo.Text);
 
@@ -85,6 +85,30 @@ namespace cyrilio.Tests
 			Assert.Equal("Ann", Assert.Single(Ui.Rows("main"))[1]);
 			Assert.Equal("", Ui.Get<TextBox>(f, "txtName").Text);
 			Assert.NotEqual("1", txtRecordNo.Text);
+			f.Close();
+		}
+
+		[Fact]
+		public void SavedFolderTakesThePhotosFromNowOnAndAtNextStart()
+		{
+			string dir = Ui.Dir + "/photos";
+			if (Directory.Exists(dir))
+				Directory.Delete(dir, true);
+			Directory.CreateDirectory(dir);
+			FrMain f = Ui.Open();
+			var seen = Ui.Answer(() => Ui.Menu(f, "储存文件夹ToolStripMenuItem"), Ui.PickFolder(dir));
+			Assert.Equal("The Image Folder Changed to：" + dir, seen[1]);
+			Assert.Equal(dir, Ui.Rows("baseInfo")[0][1]);
+			Ui.Click(f, "btnShow");
+			Ui.Click(f, "btnShnapShot");
+			Assert.True(File.Exists(dir + "/" + Ui.Get<TextBox>(f, "txtRecordNo").Text + "_0.jpg"));
+			f.Close();
+
+			f = Ui.Open(false);
+			Ui.Get<TextBox>(f, "txtRecordNo").Text = "2";
+			Ui.Click(f, "btnShow");
+			Ui.Click(f, "btnShnapShot");
+			Assert.True(File.Exists(dir + "/2_0.jpg"));
 			f.Close();
 		}
 	}

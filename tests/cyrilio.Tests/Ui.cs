@@ -49,27 +49,39 @@ namespace cyrilio.Tests
 		}
 
 		/// <summary>
+		/// Raises a control's event as a user's mouse or focus does, e.g. Raise(box, "OnMouseClick", args).
+		/// </summary>
+		public static void Raise(Control c, string on, EventArgs e)
+		{
+			typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+		}
+
+		public static void Mouse(Control c, MouseButtons button)
+		{
+			Raise(c, "OnMouseClick", new MouseEventArgs(button, 1, 5, 5, 0));
+		}
+
+		/// <summary>
 		/// Runs act; the modal windows that open meanwhile go in turn to answers, and any more
 		/// are cancelled. Returns each window's message, or its title when it has none.
 		/// </summary>
 		public static List<string> Answer(Action act, params Action<Form>[] answers)
 		{
 			List<string> seen = new List<string>();
+			List<Form> handled = new List<Form>();
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && !x.IsDisposed);
-				if (dlg == null || seen.Count > 20)
+				Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && !handled.Contains(x));
+				if (dlg == null || handled.Count > 20)
 					return;
+				handled.Add(dlg);
 				FieldInfo text = dlg.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				seen.Add(text != null ? (string)text.GetValue(dlg) : dlg.Text);
-				timer.Stop();
-				if (seen.Count <= answers.Length)
-					answers[seen.Count - 1](dlg);
-				else
-					dlg.DialogResult = DialogResult.Cancel;
-				timer.Start();
+				// answered from the message loop, where a window that the answer opens is answered in turn
+				Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : Reply(DialogResult.Cancel);
+				dlg.BeginInvoke(answer, dlg);
 			};
 			timer.Start();
 			try
@@ -97,14 +109,28 @@ namespace cyrilio.Tests
 		}
 
 		/// <summary>
-		/// Picks a file in an open file dialog.
+		/// Picks a file in a file dialog, typed into its file name box.
 		/// </summary>
 		public static Action<Form> PickFile(string path)
 		{
 			return dlg =>
 			{
+				// the file view makes its thumbnails first; closing before that locks Mono's dialog
+				Wait(1000);
 				Find<ComboBox>(dlg).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
 				Press("Open")(dlg);
+			};
+		}
+
+		/// <summary>
+		/// Picks a folder in a folder dialog.
+		/// </summary>
+		public static Action<Form> PickFolder(string path)
+		{
+			return dlg =>
+			{
+				Get<FolderBrowserDialog>(dlg, "owner").SelectedPath = path;
+				dlg.DialogResult = DialogResult.OK;
 			};
 		}
 
