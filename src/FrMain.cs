@@ -2355,6 +2355,7 @@ namespace cyrilio
 		{
 			PrintPreviewDialog previewDlg = new PrintPreviewDialog();
 			previewDlg.Document = printDoc;
+			printDoc.PrintController = new StandardPrintController();
 			try
 			{
 				previewDlg.ShowDialog();
@@ -2373,6 +2374,7 @@ namespace cyrilio
 			{
 				try
 				{
+					printDoc.PrintController = new StandardPrintController();
 					printDoc.Print();
 				}
 				catch (System.Exception ex)

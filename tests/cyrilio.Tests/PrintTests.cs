@@ -131,6 +131,22 @@ namespace cyrilio.Tests
 		}
 
 		[Fact]
+		public void PreviewAndPrintWorkAgainInTheSameRun()
+		{
+			FrMain f = WithPhotos(2);
+			Assert.Equal(2, Photos(Assert.Single(Preview(f))));
+			Assert.Equal(2, Photos(Assert.Single(Preview(f))));
+			Assert.Contains("Patient Data", Print(f));
+			DateTime start = DateTime.Now;
+			Assert.Equal(2, Photos(Assert.Single(Preview(f))));
+			// the preview sends nothing to the printer
+			Ui.Wait(3000);
+			string dir = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
+			Assert.DoesNotContain(new DirectoryInfo(dir).GetFiles("*.pdf"), x => x.LastWriteTime > start);
+			f.Close();
+		}
+
+		[Fact]
 		public void PageSetupChangesTheNextPreview()
 		{
 			FrMain f = Ui.Open();
