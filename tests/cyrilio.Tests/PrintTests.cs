@@ -54,11 +54,15 @@ namespace cyrilio.Tests
 		}
 
 		/// <summary>
+		/// Where the printer writes its PDF files.
+		/// </summary>
+		static readonly string dir = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
+
+		/// <summary>
 		/// Prints through the Print menu and returns the text of the PDF that the printer writes.
 		/// </summary>
 		public static string Print(FrMain f)
 		{
-			string dir = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
 			DateTime start = DateTime.Now.AddSeconds(-1);
 			Assert.Equal(new[] { "Print" }, Ui.Answer(() => Ui.Menu(f, "FileMenuItem_Print"), Ui.Press("OK")));
 			for (int n = 0; n < 300; n++)
@@ -141,7 +145,6 @@ namespace cyrilio.Tests
 			Assert.Equal(2, Photos(Assert.Single(Preview(f))));
 			// the preview sends nothing to the printer
 			Ui.Wait(3000);
-			string dir = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/PDF";
 			Assert.DoesNotContain(new DirectoryInfo(dir).GetFiles("*.pdf"), x => x.LastWriteTime > start);
 			f.Close();
 		}
