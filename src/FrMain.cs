@@ -1478,6 +1478,7 @@ namespace cyrilio
 
 					MessageBox.Show("Can't find the path：" + strImagePath + "。Please check the path。System will use the default path：" + Application.StartupPath + "/temp");
 					strImagePath = Application.StartupPath + "/temp";
+					Directory.CreateDirectory(strImagePath);
 				}
 			}
 
@@ -1771,8 +1772,8 @@ namespace cyrilio
 
 		private void btNew_Click(object sender, EventArgs e)
 		{
-			// The save prompt appears only while bSave is false, which is its state until a save
-			// succeeds.
+			// The save prompt appears only while bSave is false, which is its state for each new
+			// record until a save succeeds.
 			if (bSave == false)
 				if (MessageBox.Show("Save the Record？", "Save", MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
@@ -1781,6 +1782,7 @@ namespace cyrilio
 			// Fields are reset and a fresh record number is issued before the photos are cleared,
 			// so new captures are saved under the new number.
 			InitRecord();
+			bSave = false;
 			ClearPictureBox();
 			
 
@@ -1977,51 +1979,52 @@ namespace cyrilio
 				ClearPictureBox();
 				// Photos are found only by file name in the current image folder. Files saved
 				// under another folder do not appear.
+				// Each file is read into memory, so it stays free for a new capture to overwrite.
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_0.jpg"))
 				{
-					picpre0.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_0.jpg");
+					picpre0.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_0.jpg")));
 					chkPre0.Checked = true;
 					chkPre0.Enabled = true;
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_1.jpg"))
 				{
-					picpre1.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_1.jpg");
+					picpre1.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_1.jpg")));
 					chkPre1.Checked = true;
 					chkPre1.Enabled = true; 
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_2.jpg"))
 				{
-					picpre2.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_2.jpg");
+					picpre2.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_2.jpg")));
 					chkPre2.Checked = true;
 					chkPre2.Enabled = true; 
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_3.jpg"))
 				{
-					picpre3.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_3.jpg");
+					picpre3.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_3.jpg")));
 					chkPre3.Checked = true;
 					chkPre3.Enabled = true; 
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_4.jpg"))
 				{
-					picpre4.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_4.jpg");
+					picpre4.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_4.jpg")));
 					chkPre4.Checked = true;
 					chkPre4.Enabled = true; 
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_5.jpg"))
 				{
-					picpre5.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_5.jpg");
+					picpre5.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_5.jpg")));
 					chkPre5.Checked = true;
 					chkPre5.Enabled = true; 
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_6.jpg"))
 				{
-					picpre6.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_6.jpg");
+					picpre6.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_6.jpg")));
 					chkPre6.Checked = true;
 					chkPre6.Enabled = true; 
 				}
 				if (File.Exists(strImagePath + "/" + txtRecordNo.Text.Trim() + "_7.jpg"))
 				{
-					picpre7.Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_7.jpg");
+					picpre7.Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_7.jpg")));
 					chkPre7.Checked = true;
 					chkPre7.Enabled = true; 
 				}
@@ -2045,7 +2048,7 @@ namespace cyrilio
 						pic[i].SizeMode = PictureBoxSizeMode.StretchImage;
 						panel_preview.Controls.Add(pic[i]);
 						pic[i].Size = new System.Drawing.Size(80, 60);
-						pic[i].Image = System.Drawing.Image.FromFile(strImagePath + "/" + txtRecordNo.Text.Trim() + "_" + i.ToString() + ".jpg");
+						pic[i].Image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(strImagePath + "/" + txtRecordNo.Text.Trim() + "_" + i.ToString() + ".jpg")));
 						pic[i].MouseClick += new System.Windows.Forms.MouseEventHandler(this.pic_MouseClick);
 						pic[i].Show();
 						chk[i] = new CheckBox();
@@ -2073,10 +2076,10 @@ namespace cyrilio
 			StringWriter strWriter = new StringWriter(sbTemp);
 			float clearence = e.MarginBounds.Left;
 			float topMargin = e.MarginBounds.Top;
-			ContentFont = new Font("宋体", 10);
+			if (ContentFont == null) ContentFont = new Font("宋体", 10);
 			int j = 0;
 			#region 获得照片集合
-			// iList is rebuilt on every PrintPage call, so both pages see the same order. j ends
+			// iList is rebuilt on every PrintPage call, so every page sees the same order. j ends
 			// as the number of photos that are both present and ticked.
 			if ((picpre0.Image != null) & chkPre0.Checked)
 			{
@@ -2137,7 +2140,7 @@ namespace cyrilio
 			{
 				string header;
 				header = strCompanyName + "Electronic Patient's Record (Dental)";
-				this.TitleFont = new Font("宋体", 18);
+				if (this.TitleFont == null) this.TitleFont = new Font("宋体", 18);
 				// The title is centred using the full page width rather than the margins.
 				clearence = (e.PageBounds.Size.Width - e.Graphics.MeasureString(header, this.TitleFont).Width) / 2;//居中显示
 				topMargin = e.MarginBounds.Top;
@@ -2153,7 +2156,7 @@ namespace cyrilio
 				strTemp = "Patient Data";
 				clearence = e.MarginBounds.Left;
 				yPosition += this.ContentFont.GetHeight(e.Graphics);
-				LititleTitleFont = new Font("宋体", 12);
+				if (LititleTitleFont == null) LititleTitleFont = new Font("宋体", 12);
 				e.Graphics.DrawString(strTemp, this.LititleTitleFont, myBrush, clearence, yPosition, new StringFormat());
 				strWriter.WriteLine("Name：" + txtName.Text);
 				strWriter.WriteLine("Home Phone：" + txtHomePhone.Text);
@@ -2303,9 +2306,9 @@ namespace cyrilio
 				// Reset first, so the next print or preview job starts again on the first-page
 				// layout.
 				page = 1;
-				// Rows still left after the rows that the first page drew.
+				// Rows still left after the rows that the pages before drew.
 				int remainRow = rowsOfImg - rowsOfImgCanPrint;
-				// The second page continues from the first photo that the first page did not draw.
+				// This page continues from the first photo that the pages before did not draw.
 				int start = rowsOfImgCanPrint * 3;
 				yPosition = e.PageBounds.Top + 50;
 				for (int i = 0; i < remainRow; i++)
@@ -2329,7 +2332,12 @@ namespace cyrilio
 						if (j <= start + 8) break; e.Graphics.DrawImage(iList[start + 8], clearence + imgWidth * 2 + 40, yPosition + (imgHeight + 20) * 2, imgWidth, imgHeight);
 					}
 				}
-				e.HasMorePages = false;
+				// Rows beyond the three that this page draws go on to the next page, which takes
+				// this branch again.
+				rowsOfImgCanPrint += 3;
+				e.HasMorePages = remainRow > 3;
+				if (e.HasMorePages)
+					page = 2;
 				strWriter.Dispose();
 				strWriter.Close();
 			}
@@ -2497,11 +2505,14 @@ namespace cyrilio
 		}
 
 		/// <summary>
-		/// Runs when focus leaves the box, which is reachable only in Manual mode. A number already
-		/// in the table is cleared and focus returns to the box.
+		/// Runs when focus leaves the box; the number is checked only in Manual mode. A number
+		/// already in the table is cleared and focus returns to the box.
 		/// </summary>
 		private void txtRecordNo_LostFocus(object sender, EventArgs e)
 		{
+			// A read-only box still takes focus, but holds the record's own number.
+			if (txtRecordNo.ReadOnly)
+				return;
 			this.OpenDB("select * from main where RecordNo = '" + txtRecordNo.Text.Trim().Replace("'", "''") + "'");  
 			if (this.PatientRS.RecordCount != 0)
 			{

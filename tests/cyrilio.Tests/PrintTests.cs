@@ -100,13 +100,18 @@ namespace cyrilio.Tests
 		}
 
 		[Fact]
-		public void PhotosThatDoNotFitGoOnASecondPage()
+		public void PhotosThatDoNotFitGoOnFurtherPages()
 		{
 			FrMain f = WithPhotos(12);
 			Bitmap[] pages = Preview(f);
 			Assert.Equal(2, pages.Length);
 			Assert.Equal(9, Photos(pages[0]));
 			Assert.Equal(3, Photos(pages[1]));
+
+			for (int n = 0; n < 8; n++)
+				Ui.Click(f, "btnShnapShot");
+			pages = Preview(f);
+			Assert.Equal(new[] { 9, 9, 2 }, pages.Select(Photos));
 			f.Close();
 		}
 

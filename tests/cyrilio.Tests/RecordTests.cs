@@ -17,6 +17,14 @@ namespace cyrilio.Tests
 			DateTime no = DateTime.ParseExact(Ui.Get<TextBox>(f, "txtRecordNo").Text, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 			Assert.InRange((DateTime.Now - no).TotalSeconds, 0, 5);
 			Assert.True(Directory.Exists(Ui.Dir + "/temp"));
+
+			// a saved folder that can't be made: temp is made in its place
+			Ui.Answer(() => Ui.Menu(f, "储存文件夹ToolStripMenuItem"), Ui.PickFolder(Ui.Dir + "/cyrilio.mdb/photos"));
+			f.Close();
+			Directory.Delete(Ui.Dir + "/temp", true);
+			seen = Ui.Answer(() => f = Ui.Open(false));
+			Assert.StartsWith("Can't find the path", Assert.Single(seen));
+			Assert.True(Directory.Exists(Ui.Dir + "/temp"));
 			f.Close();
 		}
 
@@ -60,6 +68,9 @@ namespace cyrilio.Tests
 			TextBox txtRecordNo = Ui.Get<TextBox>(f, "txtRecordNo");
 			string used = txtRecordNo.Text;
 			Ui.Click(f, "btSave");
+			// leaving the read-only box keeps the record's own number
+			Assert.Empty(Ui.Answer(() => Ui.Raise(txtRecordNo, "OnLeave", EventArgs.Empty)));
+			Assert.Equal(used, txtRecordNo.Text);
 			Ui.Get<CheckBox>(f, "chkManual").Checked = true;
 			Assert.False(txtRecordNo.ReadOnly);
 			txtRecordNo.Text = used;
@@ -85,6 +96,13 @@ namespace cyrilio.Tests
 			Assert.Equal("Ann", Assert.Single(Ui.Rows("main"))[1]);
 			Assert.Equal("", Ui.Get<TextBox>(f, "txtName").Text);
 			Assert.NotEqual("1", txtRecordNo.Text);
+
+			// after a Save, the next new record is asked about again
+			Ui.Click(f, "btSave");
+			Assert.Empty(Ui.Answer(() => Ui.Click(f, "btNew")));
+			Ui.Get<TextBox>(f, "txtName").Text = "Bob";
+			Assert.Equal(new[] { "Save the Record？" }, Ui.Answer(() => Ui.Click(f, "btNew"), Ui.Reply(DialogResult.OK)));
+			Assert.Contains(Ui.Rows("main"), r => r[1] == "Bob");
 			f.Close();
 		}
 
