@@ -1458,8 +1458,8 @@ namespace cyrilio
 			this.OpenDB("select * from baseInfo");
 			// The first row of baseInfo holds the settings: field 0 is the company name and field
 			// 1 is the image folder.
-			strCompanyName = ((DAO._Field)PatientRS.Fields[0]).Value.ToString().Trim();
-			strImagePath = ((DAO._Field)PatientRS.Fields[1]).Value.ToString().Trim();
+			strCompanyName = PatientRS.Fields[0].Value.ToString().Trim();
+			strImagePath = PatientRS.Fields[1].Value.ToString().Trim();
 			this.CloseDB();
 
 			// An empty setting falls back to a temp folder beside the executable.
@@ -1848,25 +1848,25 @@ namespace cyrilio
 			{
 				this.PatientRS.Edit();
 			}
-			((DAO._Field)PatientRS.Fields[0]).Value = txtRecordNo.Text.Trim();
-			((DAO._Field)PatientRS.Fields[1]).Value = txtName.Text.Trim();
-			((DAO._Field)PatientRS.Fields[2]).Value = txtAge.Text.Trim();
-			((DAO._Field)PatientRS.Fields[3]).Value = combSex.Text.Trim();
-			((DAO._Field)PatientRS.Fields[4]).Value = txtInsurNo.Text.Trim();
-			((DAO._Field)PatientRS.Fields[5]).Value = txtHomePhone.Text.Trim();
-			((DAO._Field)PatientRS.Fields[6]).Value = txtCellPhone.Text.Trim();
-			((DAO._Field)PatientRS.Fields[7]).Value = txtEMail.Text.Trim();
-			((DAO._Field)PatientRS.Fields[8]).Value = txtPostcode.Text.Trim();
-			((DAO._Field)PatientRS.Fields[9]).Value = txtAddress.Text.Trim();
-			((DAO._Field)PatientRS.Fields[10]).Value = dtVisitTime.Text.Trim();
-			((DAO._Field)PatientRS.Fields[11]).Value = combType.Text.Trim();
-			((DAO._Field)PatientRS.Fields[12]).Value = txtSort.Text.Trim();
-			((DAO._Field)PatientRS.Fields[13]).Value = txtExam.Text.Trim();
-			((DAO._Field)PatientRS.Fields[14]).Value = txtReason.Text.Trim();
-			((DAO._Field)PatientRS.Fields[15]).Value = txtDoctor.Text.Trim();
-			((DAO._Field)PatientRS.Fields[16]).Value = rtxtStatement.Text.Trim();
-			((DAO._Field)PatientRS.Fields[17]).Value = rtxtDiagnoses.Text.Trim();
-			((DAO._Field)PatientRS.Fields[18]).Value = rtxtRx.Text.Trim();
+			PatientRS.Fields[0].Value = txtRecordNo.Text.Trim();
+			PatientRS.Fields[1].Value = txtName.Text.Trim();
+			PatientRS.Fields[2].Value = txtAge.Text.Trim();
+			PatientRS.Fields[3].Value = combSex.Text.Trim();
+			PatientRS.Fields[4].Value = txtInsurNo.Text.Trim();
+			PatientRS.Fields[5].Value = txtHomePhone.Text.Trim();
+			PatientRS.Fields[6].Value = txtCellPhone.Text.Trim();
+			PatientRS.Fields[7].Value = txtEMail.Text.Trim();
+			PatientRS.Fields[8].Value = txtPostcode.Text.Trim();
+			PatientRS.Fields[9].Value = txtAddress.Text.Trim();
+			PatientRS.Fields[10].Value = dtVisitTime.Text.Trim();
+			PatientRS.Fields[11].Value = combType.Text.Trim();
+			PatientRS.Fields[12].Value = txtSort.Text.Trim();
+			PatientRS.Fields[13].Value = txtExam.Text.Trim();
+			PatientRS.Fields[14].Value = txtReason.Text.Trim();
+			PatientRS.Fields[15].Value = txtDoctor.Text.Trim();
+			PatientRS.Fields[16].Value = rtxtStatement.Text.Trim();
+			PatientRS.Fields[17].Value = rtxtDiagnoses.Text.Trim();
+			PatientRS.Fields[18].Value = rtxtRx.Text.Trim();
 			// Commits the AddNew or Edit started above. CloseDB must run after it, or the
 			// deny-write recordset stays open.
 			this.PatientRS.Update(1, false);
@@ -1901,7 +1901,7 @@ namespace cyrilio
 		public string getCompanyName()
 		{
 			OpenDB("select * from baseInfo");
-			string strCN = ((DAO._Field)PatientRS.Fields[0]).Value.ToString().Trim();
+			string strCN = PatientRS.Fields[0].Value.ToString().Trim();
 			CloseDB();
 			return strCN;
 		}
@@ -1912,7 +1912,7 @@ namespace cyrilio
 			{
 				OpenDB("select * from baseInfo");
 				PatientRS.Edit();
-				((DAO._Field)PatientRS.Fields[0]).Value = companyName.Trim();
+				PatientRS.Fields[0].Value = companyName.Trim();
 				PatientRS.Update(1, false);
 				CloseDB();
 				return true;
@@ -1937,7 +1937,7 @@ namespace cyrilio
 				OpenDB("select * from baseInfo");
 				strImagePath = fb.SelectedPath.Trim();
 				PatientRS.Edit();
-				((DAO._Field)PatientRS.Fields[1]).Value = strImagePath;
+				PatientRS.Fields[1].Value = strImagePath;
 				PatientRS.Update(1, false);
 				CloseDB();
 				MessageBox.Show("The Image Folder Changed to：" + strImagePath);

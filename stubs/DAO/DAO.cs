@@ -61,7 +61,7 @@ namespace DAO
 		}
 	}
 
-	public class _Field
+	public class Field
 	{
 		public object Value;
 	}
@@ -79,7 +79,7 @@ namespace DAO
 		private List<long> rowids = new List<long>();
 		private int current = 0;
 		private bool adding = false;
-		public _Field[] Fields;
+		public Field[] Fields;
 
 		public Recordset(SqliteConnection conn, string sql)
 		{
@@ -99,9 +99,9 @@ namespace DAO
 					rows.Add(row);
 				}
 			}
-			Fields = new _Field[columns.Count];
+			Fields = new Field[columns.Count];
 			for (int i = 0; i < Fields.Length; i++)
-				Fields[i] = new _Field();
+				Fields[i] = new Field();
 			Load();
 		}
 
