@@ -1486,11 +1486,8 @@ namespace cyrilio
 
 		private string getRecordNo()
 		{
-			DateTime dt = new DateTime();
-			dt = System.DateTime.Now;
 			// Each part is zero padded, so different times give different numbers.
-			string strRecordNo = dt.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
-			return strRecordNo;
+			return System.DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private void picpre0_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -2261,7 +2258,7 @@ namespace cyrilio
 				rowsOfImgCanPrint = Math.Min(Math.Max((int)heighToBot / imgHeight, 0), 3);
 				// Photos are laid out three per row, so this rounds up. For example, j = 7 gives
 				// 7/3 = 2.33, which becomes 3 rows.
-				rowsOfImg = (int)Math.Ceiling((double)(j / 3f));
+				rowsOfImg = (int)Math.Ceiling(j / 3f);
 				// The photos do not fit on this page. Setting page to 2 and HasMorePages makes the
 				// framework call this handler again, and that call takes the second branch below.
 				if (rowsOfImg > rowsOfImgCanPrint)//一页打印不下，则分两页打印
@@ -2413,9 +2410,8 @@ namespace cyrilio
 		/// </summary>
 		private void DrawOutCropArea(int xPosition, int yPosition, int width, int height,ref Bitmap _currentBitmap)
 		{
-			Bitmap bitmap = _currentBitmap;
-			Bitmap bitmap2 = (Bitmap)bitmap.Clone();
-			Graphics graphics = Graphics.FromImage(bitmap2);//描绘的界面  
+			Bitmap bitmap = (Bitmap)_currentBitmap.Clone();
+			Graphics graphics = Graphics.FromImage(bitmap);//描绘的界面  
 			Brush brush = new System.Drawing.Pen(Color.FromArgb(150, Color.White)).Brush;  //画笔
 			// The four bands are above, left, below and right of the kept rectangle.
 			Rectangle rect1 = new Rectangle(0, 0, _currentBitmap.Width, yPosition);
@@ -2428,7 +2424,7 @@ namespace cyrilio
 			graphics.FillRectangle(brush, rect4);   //填充rect  
 
 
-			_currentBitmap = (Bitmap)bitmap2.Clone();
+			_currentBitmap = (Bitmap)bitmap.Clone();
 			
 		}
 
@@ -2627,7 +2623,7 @@ namespace cyrilio
 			}
 			catch (System.ComponentModel.Win32Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 
 
