@@ -113,7 +113,7 @@ namespace cyrilio
 
 
 		private ClassVedioCapture VC = new ClassVedioCapture();
-		private byte i = 0;
+		private byte quadrant = 0;
 		private byte picNum = 8;
 		System.Windows.Forms.PictureBox[] pic = new System.Windows.Forms.PictureBox[50];
 		System.Windows.Forms.CheckBox[] chk = new System.Windows.Forms.CheckBox[50];
@@ -1301,11 +1301,11 @@ namespace cyrilio
 			Boolean bSplit = btSplit.Text == "One screen";
 			if (bSplit)
 			{
-				i += 1;
-				// i cycles 1, 2, 3, 4, 1, and so on, so each capture fills the next quadrant in
+				quadrant += 1;
+				// quadrant cycles 1, 2, 3, 4, 1, and so on, so each capture fills the next one in
 				// turn.
-				if (i == 5) i = 1;
-				switch (i)
+				if (quadrant == 5) quadrant = 1;
+				switch (quadrant)
 				{
 					case 1:
 						pictureBox1.Visible = true;
