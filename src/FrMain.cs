@@ -1875,7 +1875,7 @@ namespace cyrilio
 
 		private void OpenDB(string SQLstr)
 		{
-			string dbstr = System.Windows.Forms.Application.StartupPath + @"/data/cyrilio.mdb";
+			string dbstr = System.Windows.Forms.Application.StartupPath + "/data/cyrilio.mdb";
 			// The default workspace of the engine is used for every open.
 			PatientWs = de.Workspaces[0];
 			PatientDB = PatientWs.OpenDatabase(dbstr, false, false, ";pwd=DB_PASSWORD");
